@@ -58,7 +58,7 @@ public class Gradient : BaseMeshEffect
 
 				// The reciprocal maps a position to 0..1; for bottom -50 and top 50 this is 0.01,
 				// so y = 0 gives 0.5.
-				float uiElementHeight = 1f / (topY - bottomY);
+				float inverseHeight = 1f / (topY - bottomY);
 
 				UIVertex _Vertex = new UIVertex();
 				for (int i = 0; i < helper.currentVertCount; ++i)
@@ -66,7 +66,7 @@ public class Gradient : BaseMeshEffect
 					helper.PopulateUIVertex (ref _Vertex, i);
 					// Color32.Lerp clamps t to 0..1, so with Offset 0.5 the lower half is solid
 					// EndColor.
-					_Vertex.color = Color32.Lerp(EndColor, StartColor, ((_Vertex.position.y - bottomY) * uiElementHeight) - Offset);
+					_Vertex.color = Color32.Lerp(EndColor, StartColor, ((_Vertex.position.y - bottomY) * inverseHeight) - Offset);
 					helper.SetUIVertex (_Vertex, i);
 				}
 				break;
@@ -91,13 +91,13 @@ public class Gradient : BaseMeshEffect
 					}
 				}
 
-				float uiElementWidth = 1f / (topX - bottomX);
+				float inverseWidth = 1f / (topX - bottomX);
 
 				UIVertex _Vertex = new UIVertex();
 				for (int i = 0; i < helper.currentVertCount; ++i)
 				{
 					helper.PopulateUIVertex (ref _Vertex, i);
-					_Vertex.color = Color32.Lerp(EndColor, StartColor, ((_Vertex.position.x - bottomX) * uiElementWidth) - Offset);
+					_Vertex.color = Color32.Lerp(EndColor, StartColor, ((_Vertex.position.x - bottomX) * inverseWidth) - Offset);
 					helper.SetUIVertex (_Vertex, i);
 				}
 				break;
