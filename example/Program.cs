@@ -39,7 +39,7 @@ public static class Program
 			var menu = scene.AddComponent<LevelSelection1>();
 			scene.AddComponent<AudioSource>();
 			menu.levels = new GameObject[20];
-			for (int i = 0; i < 20; i++)
+			for (int i = 0; i < menu.levels.Length; i++)
 			{
 				var level = menu.levels[i] = new GameObject();
 				level.AddComponent<Button>().enabled = false;
@@ -92,7 +92,7 @@ public static class Program
 		}
 		scene.SendMessage("Update");
 		var menu = scene.GetComponent<LevelSelection1>();
-		if (menu != null && word[0].StartsWith("button") && int.TryParse(word[0].Substring(6), out int i) && i < 20 && !menu.levels[i].GetComponent<Button>().enabled)
+		if (menu != null && word[0].StartsWith("button") && int.TryParse(word[0].Substring(6), out int i) && i < menu.levels.Length && !menu.levels[i].GetComponent<Button>().enabled)
 		{
 			Debug.Log("Level " + (i + 1) + " is locked: its button doesn't answer");
 		}
